@@ -1,7 +1,6 @@
 using UnityEngine;
 using MiamiGame.Character.Stats;
 using MiamiGame.Shop;
-using MiamiGame.AI.CharacteristicsEvaluation;
 using MiamiGame.Character;
 using System.Diagnostics;
 
@@ -23,25 +22,8 @@ public class IAPMiamiManager : MonoBehaviour
     {
         
         UnityEngine.Debug.Log("IAPMiamiManager name :" + gameObject.name);
-        IAPController.Items[IAPController.Item.Money100].Callback = delegate (string receipt, bool succeeded)
-        {
-            UnityEngine.Debug.Log("获得技能点");
-
-            if (succeeded && PlayerPrefs.GetInt("SPCount", 0) >= 5)
-            {
-                toastText("今日免费次数已用完");
-            }
-        };
-
-
-        IAPController.Items[IAPController.Item.Money200].Callback = delegate (string receipt, bool succeeded)
-        {
-          
-            if (succeeded && PlayerPrefs.GetInt("CoinsCount", 0) >= 5)
-            {
-                toastText("今日免费次数已用完");
-            }
-        };
+        IAPController.Items[IAPController.Item.Money100].Callback = eq;
+        IAPController.Items[IAPController.Item.Money200].Callback = er;
         
     }
 

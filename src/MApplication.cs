@@ -2,14 +2,9 @@ using UnityEngine;
 using MiamiGame.Character;
 using MiamiGame.Character.Stats;
 using MiamiGame.Shop;
-using MiamiGame.Mission;
-using MiamiGame.AI.CharacteristicsEvaluation;
 using MiamiGame.Vehicle;
-using MiamiGame.WeaponModuleClasses;
 using MiamiGame;
 using MiamiGame.Enemy;
-using MiamiGame.Vehicle.DriveBehaviours;
-using Vectrosity;
 using DataCenter;
 
 public class MApplication

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using GoogleMobileAds.Api;
+using UnityEngine.Advertisements;
 
 
 namespace UITemplate {
@@ -128,66 +129,216 @@ namespace UITemplate {
 		}
 
 		public bool IsFullscreenReady() {
-			return false;
+			return areAdsEnabled && Time.realtimeSinceStartup - lastFullscreenTime >= RewardFreq && (interstitialAd != null && interstitialAd.IsLoaded()
+				|| onlineAdsAreBlocked && offlineFullAds != null && offlineFullAds.Length > 0);
 		}
 
 		public bool IsRewardReady() {
-			return false;
+			return areAdsEnabled && Time.realtimeSinceStartup - lastRewardTime >= RewardFreq && (rewardBasedVideo != null && rewardBasedVideo.IsLoaded()
+				|| unityAdsInited && Advertisement.IsReady(unityAdsRewardedZone));
 		}
 
 		public void ShowRewardAd(Action<AdsResult> callback) {
+			if (!IsRewardReady()) {
+				callback(AdsResult.Failed);
+				return;
+			}
+			rewardedCallback = callback;
+			lastRewardTime = Time.realtimeSinceStartup;
+			PauseByAds(true);
+			if (rewardBasedVideo.IsLoaded()) {
+				rewardBasedVideo.Show();
+			} else {
+				Advertisement.Show(unityAdsRewardedZone, new ShowOptions { resultCallback = result => {
+					Report(ref rewardedCallback, (AdsResult)Enum.Parse(typeof(AdsResult), result.ToString()));
+					PauseByAds(false);
+				} });
+			}
 		}
 
 		public void ShowFullscreenAd(Action<AdsResult> callback = null) {
+			if (!IsFullscreenReady()) {
+				if (callback != null) {
+					callback(AdsResult.Failed);
+				}
+				return;
+			}
+			fullscreenCallback = callback;
+			lastFullscreenTime = Time.realtimeSinceStartup;
+			PauseByAds(true);
+			if (interstitialAd.IsLoaded()) {
+				interstitialAd.Show();
+			} else {
+				ShowOfflineFullscreen(result => {
+					Report(ref fullscreenCallback, result);
+					PauseByAds(false);
+				});
+			}
+		}
+
+		// Each result reaches its callback once.
+		static void Report(ref Action<AdsResult> callback, AdsResult result) {
+			Action<AdsResult> toCall = callback;
+			callback = null;
+			if (toCall != null) {
+				toCall(result);
+			}
 		}
 
 		public void ToggleBanner(bool showBanner) {
+			AdsManager.BannerEnabled = showBanner && areAdsEnabled;
+			if (bannerView != null && AdsManager.BannerEnabled) {
+				bannerView.Show();
+			} else if (bannerView != null) {
+				bannerView.Hide();
+			}
 		}
 
 		public void ReloadBanner() {
+			if (bannerView != null) {
+				bannerView.Destroy();
+				bannerView = null;
+			}
+			if (AdsManager.BannerEnabled) {
+				InitBanner();
+			}
 		}
 
 		void InitBanner() {
+			bannerView = new BannerView(adMobBanner);
+			bannerView.OnAdLoaded += (sender, args) => admobBannerIsOk = true;
+			bannerView.OnAdFailedToLoad += (sender, args) => admobBannerIsOk = false;
+			bannerView.LoadAd(BuildRequest());
 		}
 
 		static OfflineAdsBanner FindOfflineAdsBanner() {
-			return null;
+			return FindObjectOfType<OfflineAdsBanner>();
 		}
 
 		void ShowOfflineFullscreen(Action<AdsResult> callback) {
+			offlineFullAds[0].Show(callback);
 		}
 
 		void InitFullscreenAds() {
+			interstitialAd = new InterstitialAd(adMobFullscreen);
+			interstitialAd.OnAdLoaded += (sender, args) => {
+				admobFullLoadFails = 0;
+				admobFullIsOk = true;
+			};
+			interstitialAd.OnAdFailedToLoad += (sender, args) => {
+				admobFullLoadFails++;
+				admobFullIsOk = false;
+			};
+			interstitialAd.OnAdClosed += (sender, args) => {
+				Report(ref fullscreenCallback, AdsResult.Finished);
+				PauseByAds(false);
+				ReloadFullScreenAfterClose();
+			};
 		}
 
 		void InitRewardedAds() {
+			rewardBasedVideo = RewardBasedVideoAd.Instance;
+			rewardBasedVideo.OnAdLoaded += (sender, args) => {
+				admobRewardedLoadFails = 0;
+				admobRewardedIsOk = true;
+			};
+			rewardBasedVideo.OnAdFailedToLoad += (sender, args) => {
+				admobRewardedLoadFails++;
+				admobRewardedIsOk = false;
+			};
+			rewardBasedVideo.OnAdRewarded += (sender, args) => Report(ref rewardedCallback, AdsResult.Finished);
+			rewardBasedVideo.OnAdClosed += (sender, args) => {
+				Report(ref rewardedCallback, AdsResult.Skipped);
+				PauseByAds(false);
+			};
 		}
 
 		void ReloadFullScreenAfterClose() {
+			LoadFullscreenAd();
 		}
 
 		void LoadFullscreenAd() {
+			interstitialAd.LoadAd(BuildRequest());
 		}
 
 		void LoadRewardedAd() {
+			rewardBasedVideo.LoadAd(BuildRequest(), adMobRewarded);
 		}
 
 		void AdsLoadedAssurer() {
+			NextAssureTime = Time.realtimeSinceStartup + StartupAdHold;
+			if (!areAdsEnabled) {
+				return;
+			}
+			if (interstitialAd == null) {
+				InitFullscreenAds();
+			}
+			if (rewardBasedVideo == null) {
+				InitRewardedAds();
+			}
+			if (bannerView == null && AdsManager.BannerEnabled) {
+				InitBanner();
+			}
+			if (admobFullLoadFails < FailsToBackup && !interstitialAd.IsLoaded()) {
+				LoadFullscreenAd();
+			}
+			if (admobRewardedLoadFails < FailsToBackup && !rewardBasedVideo.IsLoaded()) {
+				LoadRewardedAd();
+			}
+			if (admobRewardedLoadFails >= FailsToBackup && !unityAdsInited) {
+				InitUnityAds();
+			}
+			if (offlineAdsBanner == null) {
+				offlineAdsBanner = FindOfflineAdsBanner();
+			}
+			if (offlineFullAds == null || offlineFullAds.Length == 0) {
+				offlineFullAds = FindObjectsOfType<OfflineAdsFullscreen>();
+			}
+			onlineAdsAreBlocked = !admobFullIsOk && !admobRewardedIsOk
+				&& !(unityAdsInited && Advertisement.IsReady(unityAdsRewardedZone));
 		}
 
 		void InitUnityAds() {
+			unityAdsInited = true;
+			Advertisement.Initialize(string.IsNullOrEmpty(UnityAdsIdAndroid) ? DefaultUnityAdsIdAndroid : UnityAdsIdAndroid);
+			unityAdsRewardedZone = UnityAdsAndroidRewardedZone;
 		}
 
 		public void PauseByAds(bool pause) {
+			if (pause) {
+				if (!gamePausedByAds) {
+					gamePausedByAds = true;
+					externalySetTimeScale = Time.timeScale;
+					soundWasMuted = AudioListener.pause;
+				}
+				unPauseInTime = float.MaxValue;
+				Time.timeScale = 0f;
+				AudioListener.pause = true;
+			} else if (gamePausedByAds) {
+				unPauseInTime = Time.realtimeSinceStartup + UnPauseDelay;
+			}
 		}
 
 		void Update() {
+			if (Time.realtimeSinceStartup >= NextAssureTime) {
+				AdsLoadedAssurer();
+			}
+			OfflineBannerProceedUpdate();
+			PauseProceedUpdate();
 		}
 
 		void OfflineBannerProceedUpdate() {
+			if (offlineAdsBanner != null) {
+				offlineAdsBanner.gameObject.SetActive(AdsManager.BannerEnabled && !admobBannerIsOk);
+			}
 		}
 
 		void PauseProceedUpdate() {
+			if (gamePausedByAds && Time.realtimeSinceStartup >= unPauseInTime) {
+				gamePausedByAds = false;
+				Time.timeScale = externalySetTimeScale;
+				AudioListener.pause = soundWasMuted;
+			}
 		}
 	}
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using MiamiGame.Vehicle;
 using MiamiGame.Shop;
 using MiamiGame.Enemy;
-using MiamiGame.Mission;
 using MiamiGame.GlobalComponent;
 
 namespace MiamiGame.Character

@@ -1,0 +1,4 @@
+public class AdsProfiler
+{
+    public static bool AdsEnabled = true;
+}

@@ -1,0 +1,6 @@
+public enum AdsResult
+{
+    Finished,
+    Skipped,
+    Failed
+}

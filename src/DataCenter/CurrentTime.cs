@@ -1,0 +1,7 @@
+namespace DataCenter
+{
+    public enum CurrentTime
+    {
+        Date
+    }
+}

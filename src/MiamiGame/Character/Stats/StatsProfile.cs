@@ -1,0 +1,7 @@
+namespace MiamiGame.Character.Stats
+{
+    public class StatsProfile
+    {
+        public static int UpgradePoints;
+    }
+}

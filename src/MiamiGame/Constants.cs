@@ -1,0 +1,9 @@
+namespace MiamiGame
+{
+    public class Constants
+    {
+        public enum MenuState
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace MiamiGame.GlobalComponent
+{
+    public class Metro : MonoBehaviour
+    {
+
+    }
+}

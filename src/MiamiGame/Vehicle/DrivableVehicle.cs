@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace MiamiGame.Vehicle
+{
+    public class DrivableVehicle : MonoBehaviour
+    {
+
+    }
+}

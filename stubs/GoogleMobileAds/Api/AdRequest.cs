@@ -1,0 +1,10 @@
+// Stand-in for the Google Mobile Ads request.
+namespace GoogleMobileAds.Api {
+	public class AdRequest {
+		public class Builder {
+			public AdRequest Build() {
+				return new AdRequest();
+			}
+		}
+	}
+}

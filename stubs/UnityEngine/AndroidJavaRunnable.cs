@@ -1,0 +1,4 @@
+// Stand-in for UnityEngine.AndroidJavaRunnable.
+namespace UnityEngine {
+	public delegate void AndroidJavaRunnable();
+}

@@ -1,0 +1,6 @@
+// Stand-in for UnityEngine.AudioListener.
+namespace UnityEngine {
+	public static class AudioListener {
+		public static bool pause;
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.Collider.
+namespace UnityEngine {
+	public class Collider : Component {
+	}
+}

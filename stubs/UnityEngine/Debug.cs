@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.Debug.
+namespace UnityEngine {
+	public static class Debug {
+		public static void Log(object message) {
+			System.Console.WriteLine(message);
+		}
+	}
+}

@@ -1,0 +1,17 @@
+// Stand-in for Unity's player loop: a frame starts new scripts, updates the live ones and moves the clock on.
+using System.Linq;
+
+namespace UnityEngine {
+	public static class Engine {
+		public static void Frame(float seconds) {
+			MonoBehaviour[] behaviours = Object.FindObjectsOfType<MonoBehaviour>().Where(behaviour => behaviour.gameObject.activeInHierarchy).ToArray();
+			foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => !behaviour.started)) {
+				behaviour.started = true;
+				GameObject.Send(behaviour, "Start", null);
+			}
+			foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => behaviour))
+				GameObject.Send(behaviour, "Update", null);
+			Time.realtimeSinceStartup += seconds;
+		}
+	}
+}

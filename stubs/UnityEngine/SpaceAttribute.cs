@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.SpaceAttribute.
+namespace UnityEngine {
+	public class SpaceAttribute : System.Attribute {
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.UI.Button.
+namespace UnityEngine.UI {
+	public class Button : MonoBehaviour {
+	}
+}
