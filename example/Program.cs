@@ -40,8 +40,8 @@ public static class Program {
 		Add<MetroManager>("MetroManager");
 		Add<MainThreadExecuter>("MainThreadExecuter");
 		Iap = Add<IAPMiamiManager>("IAP");
-		Shop = Body<AmmoShop>("AmmoShop");
-		(Iap.AmmoShop = Shop.GetComponentInParent<AmmoShop>()).MoneyText = Add<Text>("Money");
+		(Iap.AmmoShop = Add<AmmoShop>("AmmoShop")).MoneyText = Add<Text>("Money");
+		(Shop = Add<Collider>("Door")).gameObject.parent = Iap.AmmoShop.gameObject;
 		(Iap.UpgradeManager = Add<UpgradeManager>("Upgrades")).PointsText = Add<Text>("Points");
 		Iap.SpToAdd = 1;
 		GameObject ads = new GameObject("Ads");

@@ -51,9 +51,10 @@ public class GameTests {
 	public void FirstUseOfMApplicationStartsTheDay() {
 		PlayerPrefs.SetString("SAVE_KEY_DATE", "2000-01-01");
 		PlayerPrefs.SetInt("SPCount", 4);
+		PlayerPrefs.SetInt("CoinsCount", 5);
 		new AndroidJavaClass("org.roid.oms.media.OMSMediaManager").SetStatic("mediaFlag", 0);
 		Assert.True(MApplication.CurrentLevel == 1 && Screen.sleepTimeout == -1 && GGTest.isTest && GGTest.wudian == 1);
-		Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd") + 0, PlayerPrefs.GetString("SAVE_KEY_DATE", "") + PlayerPrefs.GetInt("SPCount", 9));
+		Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd") + 0 + 0, PlayerPrefs.GetString("SAVE_KEY_DATE", "") + PlayerPrefs.GetInt("SPCount", 9) + PlayerPrefs.GetInt("CoinsCount", 9));
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Component. No object has a parent here, so GetComponentInParent looks at its own.
+// Stand-in for UnityEngine.Component.
 using System.Linq;
 
 namespace UnityEngine {
@@ -8,7 +8,10 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 
 		public T GetComponentInParent<T>() where T : Component {
-			return gameObject.components.OfType<T>().FirstOrDefault();
+			GameObject owner = gameObject;
+			while (owner != null && !owner.components.OfType<T>().Any())
+				owner = owner.parent;
+			return owner == null ? null : owner.components.OfType<T>().First();
 		}
 	}
 }

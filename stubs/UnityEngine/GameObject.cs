@@ -8,6 +8,7 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component>();
 		bool active = true;
 		public string name;
+		public GameObject parent;
 
 		public GameObject(string name) {
 			this.name = name;
@@ -15,7 +16,7 @@ namespace UnityEngine {
 		}
 
 		public bool activeInHierarchy {
-			get { return active; }
+			get { return active && (parent == null || parent.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value) {
