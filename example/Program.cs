@@ -86,6 +86,7 @@ public static class Program {
 		Engine.Frame(0f);
 		Console.WriteLine("Time scale " + Time.timeScale);
 		Ads.ToggleBanner(false);
+		Ads.ToggleBanner(true);
 		Ads.ReloadBanner();
 	}
 }
