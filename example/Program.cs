@@ -1,5 +1,4 @@
-// The start: does the engine's part. Build makes the scene (the tests use it too); Main runs frames and
-// delivers triggers, clicks and purchases; the game's logs and toasts show on the console.
+// The start: Build makes the scene (the tests use it too); Main does the engine's part and plays each job.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

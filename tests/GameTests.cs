@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 using Billing;
 using GoogleMobileAds.Api;
 using MiamiGame;
@@ -145,6 +146,10 @@ public class GameTests {
 		Engine.Frame(0f);
 		Engine.Frame(0f);
 		Assert.Equal(new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, done);
+		Thread other = new Thread(() => { for (int i = 0; i < 50000; i++) MainThreadExecuter.Instance.Run(() => done.Add(0)); });
+		other.Start();
+		for (int i = 0; i < 20000; i++) Engine.Frame(0f);
+		Assert.Equal(50012, done.Count);
 	}
 
 	[Fact]

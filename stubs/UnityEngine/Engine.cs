@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop: a frame starts new scripts, updates the live ones and moves the clock on.
+// Stand-in for Unity's player loop: a frame starts new scripts, updates live ones, moves the clock.
 using System.Linq;
 
 namespace UnityEngine {

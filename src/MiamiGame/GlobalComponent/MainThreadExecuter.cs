@@ -6,7 +6,7 @@ namespace MiamiGame.GlobalComponent
 	public class MainThreadExecuter : MonoBehaviour
 	{
 		private static MainThreadExecuter instance;
-		private Queue<Runnable> runnables; // Note: do not use thread-safe queue (for performance reasons).
+		private Queue<Runnable> runnables; // Locked: Run may be called from other threads.
 		
 		public int RunsPerFrame = 5; // Max number of smalls tasks to run per frame.
 		
@@ -42,7 +42,11 @@ namespace MiamiGame.GlobalComponent
 				if(this.runnables.Count > 0)
 				{
 					// Dequeued before the call, so a task that throws is not retried.
-					Runnable toCall = this.runnables.Dequeue();
+					Runnable toCall;
+					lock(this.runnables)
+					{
+						toCall = this.runnables.Dequeue();
+					}
 					toCall();
 				}
 				else
@@ -58,7 +62,10 @@ namespace MiamiGame.GlobalComponent
 		
 		public void Run(Runnable runnable)
 		{
-			this.runnables.Enqueue(runnable);
+			lock(this.runnables)
+			{
+				this.runnables.Enqueue(runnable);
+			}
 		}
 		
 		public delegate void Runnable();
