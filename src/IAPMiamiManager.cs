@@ -22,8 +22,8 @@ public class IAPMiamiManager : MonoBehaviour
     {
         
         UnityEngine.Debug.Log("IAPMiamiManager name :" + gameObject.name);
-        IAPController.Items[IAPController.Item.Money100].Callback = eq;
-        IAPController.Items[IAPController.Item.Money200].Callback = er;
+        IAPController.Items[IAPController.Item.Money100].Callback = LoadSpVideo;
+        IAPController.Items[IAPController.Item.Money200].Callback = LoadCoinsVideo;
         
     }
 
@@ -48,7 +48,7 @@ public class IAPMiamiManager : MonoBehaviour
     }));
 }
 
-    private void eq(string receipt, bool succeeded)
+    private void LoadSpVideo(string receipt, bool succeeded)
     {
      UnityEngine.Debug.Log("获得技能点");
 
@@ -70,7 +70,7 @@ public class IAPMiamiManager : MonoBehaviour
                 }
             }
     }
-     private void er(string receipt, bool succeeded)
+     private void LoadCoinsVideo(string receipt, bool succeeded)
     {
             if (succeeded)
             {
