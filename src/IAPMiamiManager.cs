@@ -2,7 +2,6 @@ using UnityEngine;
 using MiamiGame.Character.Stats;
 using MiamiGame.Shop;
 using MiamiGame.Character;
-using System.Diagnostics;
 
 /// <summary>
 /// Grants video rewards, capped at five per day per reward type by PlayerPrefs counters that
@@ -21,7 +20,7 @@ public class IAPMiamiManager : MonoBehaviour
     void Start()
     {
         
-        UnityEngine.Debug.Log("IAPMiamiManager name :" + gameObject.name);
+        Debug.Log("IAPMiamiManager name :" + gameObject.name);
         IAPController.Items[IAPController.Item.Money100].Callback = LoadSpVideo;
         IAPController.Items[IAPController.Item.Money200].Callback = LoadCoinsVideo;
         
@@ -50,7 +49,7 @@ public class IAPMiamiManager : MonoBehaviour
 
     private void LoadSpVideo(string receipt, bool succeeded)
     {
-     UnityEngine.Debug.Log("获得技能点");
+     Debug.Log("获得技能点");
 
             if (succeeded)
             {
@@ -94,11 +93,11 @@ public class IAPMiamiManager : MonoBehaviour
     /// </summary>
     public void videoCompleted(string type)
     {
-        UnityEngine.Debug.Log("视频完成"+type);
+        Debug.Log("视频完成"+type);
         if(type=="1"){
             PlayerPrefs.SetInt("SPCount", PlayerPrefs.GetInt("SPCount", 0) + 1);
             StatsProfile.UpgradePoints+=SpToAdd;
-            UnityEngine.Debug.Log("视频完成------" + UpgradeManager);
+            Debug.Log("视频完成------" + UpgradeManager);
             UpgradeManager.Instance.UpdateSP();
         }else if(type=="2"){
             PlayerPrefs.SetInt("CoinsCount", PlayerPrefs.GetInt("CoinsCount", 0) + 1);

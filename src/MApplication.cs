@@ -26,7 +26,7 @@ public class MApplication
         // -1 is SleepTimeout.NeverSleep.
         Screen.sleepTimeout = -1; // Never sleep.
        
-        UnityEngine.Debug.Log("MApplication initialization performed.");
+        Debug.Log("MApplication initialization performed.");
 
         // 每天次数初始化
 
@@ -39,7 +39,7 @@ public class MApplication
         
         int getFlag=new AndroidJavaClass("org.roid.oms.media.OMSMediaManager").GetStatic<int>("mediaFlag");
 
-        UnityEngine.Debug.Log("getFlag."+getFlag);
+        Debug.Log("getFlag."+getFlag);
 
         
         GGTest.wudian=getFlag+1;

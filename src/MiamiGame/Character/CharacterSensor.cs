@@ -61,12 +61,12 @@ namespace MiamiGame.Character
                 PlayerInteractionsManager.Instance.LastVisibleShop = shop;
             }
       
-            MiamiGame.GlobalComponent.Metro metro = other.GetComponentInParent<MiamiGame.GlobalComponent.Metro>();
+            Metro metro = other.GetComponentInParent<Metro>();
             // No metro entry while flying or in test mode.
             if (metro != null && !PlayerInteractionsManager.Instance.Player.IsFlying && !GGTest.isTest)
             {
                 PlayerInteractionsManager.Instance.GetInMetroButton.gameObject.SetActive(true);
-                MiamiGame.GlobalComponent.MetroManager.Instance.CurrentMetro = metro;
+                MetroManager.Instance.CurrentMetro = metro;
             }
         }
     }
