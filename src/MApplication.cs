@@ -23,8 +23,7 @@ public class MApplication
 
         CurrentLevel = 1; // Start level.
 
-        // -1 is SleepTimeout.NeverSleep.
-        Screen.sleepTimeout = -1; // Never sleep.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep; // Never sleep.
        
         Debug.Log("MApplication initialization performed.");
 
