@@ -146,10 +146,11 @@ public class GameTests {
 		Engine.Frame(0f);
 		Engine.Frame(0f);
 		Assert.Equal(new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, done);
-		Thread other = new Thread(() => { for (int i = 0; i < 50000; i++) MainThreadExecuter.Instance.Run(() => done.Add(0)); });
+		Thread other = new Thread(() => { for (int i = 0; i < 500000; i++) MainThreadExecuter.Instance.Run(() => done.Add(0)); });
 		other.Start();
-		for (int i = 0; i < 20000; i++) Engine.Frame(0f);
-		Assert.Equal(50012, done.Count);
+		while (other.IsAlive) Engine.Frame(0f);
+		for (int i = 0; i < 200000; i++) Engine.Frame(0f);
+		Assert.Equal(500012, done.Count);
 	}
 
 	[Fact]
